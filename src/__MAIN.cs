@@ -15,7 +15,7 @@ public class __MAIN
 		// them.
 		PHP.Runtime.Core.ThisForStaticContext = null;
 		PHP.Runtime.Core.AddFunctionCallToTrace("__MAIN->Main");
-		object result = MainClass.Main();
+		MainClass.Main();
 
 		PHP.Runtime.Core.RemoveFunctionCallFromTrace();
 	}
@@ -44,7 +44,7 @@ public class MainClass : PHP.Object
 		PHP.Runtime.Core.InvokeExternalStaticFunction("Gtk.Application, gtk-sharp, Version=1.0.0.0, Culture=neutral, PublicKeyToken=35e10195dab3c99f", new System.Collections.ArrayList(), (object)"Init");
 		PHP.Runtime.Core.ThisForStaticContext = null;
 		PHP.Runtime.Core.AddFunctionCallToTrace("MainClass->SetUpGui");
-		object result = SetUpGui();
+		SetUpGui();
 
 		PHP.Runtime.Core.RemoveFunctionCallFromTrace();
 		PHP.Runtime.Core.ThisForStaticContext = null;
